@@ -558,9 +558,9 @@ public class GamePlay : MonoBehaviour
                     PlayerPrefs.SetFloat("gamebestscore", gameBestScore);
                     PlayerPrefs.Save();
                 }
-                killedAll = PlayerPrefs.GetInt("killed");
+                killedAll = PlayerPrefs.GetInt("Kills");
                 killedAll += score;
-                PlayerPrefs.SetInt("killed", killedAll);
+                PlayerPrefs.SetInt("Kills", killedAll);
                 PlayerPrefs.Save();
                 gameScore = Mathf.FloorToInt(gameScore);
                 // Converts timeConsumed from the start timestamp into elapsed whole seconds; this
@@ -718,6 +718,7 @@ public class GamePlay : MonoBehaviour
     }
     void DrawHealthBar()
     {
+        GUI.Label(new Rect(btnHealthX, btnHealthY, newBarWidth, btnHealthHeight), "", guiSkin.customStyles[1]);
     }
     void DrawGamePlayGUI()
     {
@@ -747,14 +748,12 @@ public class GamePlay : MonoBehaviour
     }
 
     /// <summary>
-    /// Load is an iterator, so the bare Load() calls elsewhere only build the enumerator; nothing
-    /// in its body, including the activity indicator, runs unless it is passed to StartCoroutine.
+    /// Shows the activity indicator while the next level loads.
     /// </summary>
-    System.Collections.IEnumerator Load()
+    void Load()
     {
 
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Small);
         Handheld.StartActivityIndicator();
-        yield return new WaitForSeconds(0);
     }
 }

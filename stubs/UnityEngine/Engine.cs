@@ -242,13 +242,6 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForSeconds
-    {
-        public WaitForSeconds(float seconds)
-        {
-        }
-    }
-
     public static class Debug
     {
         public static void Log(object message)
