@@ -134,7 +134,7 @@ public static class Scenes
         walker.attackAnimation = new AnimationClip("attack");
         walker.gameObject.AddComponent<Animation>();
 
-        GameObject kit = Place("AmmoKit", 10, 0, 10);
+        GameObject kit = Place("AmmoKit", 40, 0, 40);
         kit.AddComponent<PickGuns>().dis = new Texture("pickgun");
         Sphere(kit, 2, true);
 
@@ -153,10 +153,10 @@ public static class Scenes
         achievements.Kill10000AID = "kill10000";
         achievements.KillsLID = "kills";
 
-        GameObject knife = Place("Knife", -10, 0, 10);
+        GameObject knife = Place("Knife", -40, 0, 40);
         knife.AddComponent<KnifehitEnemy>();
         Sphere(knife, 1, true);
-        GameObject sparks = Place("Sparks", -20, 0, 10, "Sparks");
+        GameObject sparks = Place("Sparks", -50, 0, 40, "Sparks");
         sparks.AddComponent<ParticlesCollision>();
         sparks.AddComponent<ParticleSystem>();
         Sphere(Place("Rocket", 500, -500, 500, "Rocket"), 1);

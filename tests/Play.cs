@@ -20,7 +20,7 @@ public sealed class Play : IDisposable
         .Where(f => !f.IsInitOnly && !f.IsLiteral)
         .Select(f => (f, f.GetValue(null))).ToArray();
 
-    readonly string file = Path.GetTempFileName();
+    public readonly string file = Path.GetTempFileName();
     public readonly StringWriter Out = new StringWriter();
 
     /// <param name="prefs">lines of the PlayerPrefs file, "type key value"</param>
@@ -66,6 +66,15 @@ public sealed class Play : IDisposable
         Click("style " + (21 + level));
         Run("frames 60");
         Click("style 27");
+        Run("frames 1");
+    }
+
+    /// <summary> Puts the rocket on the attacking helicopter and runs a frame.
+    /// </summary>
+    public void Rocket()
+    {
+        Vector3 p = Engine.Find("Apache").transform.position;
+        Run(FormattableString.Invariant($"move Rocket {p.x} {p.y} {p.z}"));
         Run("frames 1");
     }
 
