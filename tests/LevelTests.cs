@@ -72,6 +72,12 @@ public class LevelTests
         play.Rocket();
         play.Run("frames 10800");
         Assert.NotNull(play.Find("LEVEL CLEARED"));
+        GamePlay game = play.Get<GamePlay>("GameManager");
+        for (int i = 0; i < 2; i++)
+        {
+            play.Run("frames 1");
+            Assert.Equal(180, game.timeConsumed);
+        }
         play.Run("frames 60");
         Assert.Equal(1, PlayerPrefs.GetInt("LevelStatus"));
         Assert.Equal(500, PlayerPrefs.GetInt("MoneyTotal"));
