@@ -61,7 +61,7 @@ public static class Program
                 Engine.Print("commands: frames N, click X Y, key NAME, move NAME X Y Z, show NAME, prefs");
                 break;
         }
-        Engine.Print("== " + Engine.sceneName + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
+        Engine.Print("== " + Application.loadedLevelName + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
         foreach (Drawn drawn in GUI.screen) Engine.Print(drawn.ToString());
         Engine.Flush();
     }

@@ -23,8 +23,6 @@ namespace UnityEngine
         static string lastLine;
         static int repeats;
 
-        public static string sceneName => Application.loadedLevelName;
-
         /// <summary> Starts the engine afresh with that screen and the PlayerPrefs kept in that file.
         /// </summary>
         public static void Begin(int width, int height, string prefsFile)
