@@ -132,7 +132,7 @@ namespace UnityEngine
             timers.RemoveAll(t => t.due <= Time.time);
             due.ForEach(t => t.act());
             if (Time.deltaTime > 0) Physics.Step(Time.deltaTime);
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started).ToArray())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(b => !b.started).ToArray())
             {
                 if (!behaviour.enabled || !behaviour.gameObject.activeSelf) continue;
                 behaviour.started = true;
@@ -148,14 +148,16 @@ namespace UnityEngine
             next = -1;
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours()
+        /// <summary> The components of that type on the scene's active objects.
+        /// </summary>
+        internal static IEnumerable<T> Active<T>()
         {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>());
+            return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>());
         }
 
         static void Each(string message)
         {
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started).ToArray())
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(b => b.started).ToArray())
             {
                 if (behaviour.enabled && behaviour.gameObject.activeSelf) behaviour.Send(message);
             }

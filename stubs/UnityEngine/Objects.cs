@@ -16,7 +16,7 @@ namespace UnityEngine
         /// </summary>
         public static Object FindObjectOfType(Type type)
         {
-            return Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+            return Engine.Active<Component>().FirstOrDefault(type.IsInstanceOfType);
         }
 
         /// <summary> Copies the original's object and its components (fields shallow-copied) into the

@@ -71,11 +71,6 @@ namespace UnityEngine
         /// </summary>
         internal static HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
 
-        static Collider[] Colliders()
-        {
-            return Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider>()).ToArray();
-        }
-
         /// <summary> The nearest collider the ray passes through within maxDistance, skipping the
         /// colliders that hold the origin.
         /// </summary>
@@ -84,7 +79,7 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             Vector3 d = direction.normalized;
             float nearest = maxDistance;
-            foreach (Collider collider in Colliders())
+            foreach (Collider collider in Engine.Active<Collider>().ToArray())
             {
                 Vector3 toCentre = collider.transform.position - origin;
                 float along = Vector3.Dot(toCentre, d);
@@ -106,7 +101,7 @@ namespace UnityEngine
         /// </summary>
         internal static void Step(float deltaTime)
         {
-            foreach (Rigidbody body in Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Rigidbody>()).ToArray())
+            foreach (Rigidbody body in Engine.Active<Rigidbody>().ToArray())
             {
                 if (body.constraints == RigidbodyConstraints.FreezeAll) continue;
                 if (body.useGravity) body.velocity.y -= 9.81f * deltaTime;
@@ -114,7 +109,7 @@ namespace UnityEngine
                 body.transform.position += body.velocity * deltaTime;
             }
 
-            Collider[] colliders = Colliders();
+            Collider[] colliders = Engine.Active<Collider>().ToArray();
             HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
             for (int i = 0; i < colliders.Length; i++)
             {
@@ -136,7 +131,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (ParticleSystem particles in Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<ParticleSystem>()).ToArray())
+            foreach (ParticleSystem particles in Engine.Active<ParticleSystem>().ToArray())
             {
                 foreach (Collider collider in colliders.Where(c => c.gameObject != particles.gameObject))
                 {
