@@ -18,6 +18,7 @@ public static class Program
         {
             Run(line);
         }
+        PlayerPrefs.Save();
     }
 
     /// <summary> Starts the engine with the PlayerPrefs of that file and loads the menu.

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -132,5 +133,12 @@ public class MenuTests
         using Play play = new Play("int RocketAmount 120", "int HealthPacks 100");
         Assert.Equal(99, PlayerPrefs.GetInt("RocketAmount"));
         Assert.Equal(99, PlayerPrefs.GetInt("HealthPacks"));
+
+        // The program writes PlayerPrefs when it ends, here by the quit dialog's quit button.
+        Console.SetIn(new StringReader("frames 2\nkey Escape\nframes 60\nclick 100 250\n"));
+        Program.Main(new[] { play.file });
+        Assert.Contains("Application.Quit", play.Out.ToString());
+        Assert.Contains("int RocketAmount 99", File.ReadAllLines(play.file));
+        Assert.Contains("int HealthPacks 99", File.ReadAllLines(play.file));
     }
 }
