@@ -92,6 +92,10 @@ public class GamePlay : MonoBehaviour
         // Load the interstitial with the request.
         this.interstitial.LoadAd(request);
     }
+    private void OnDestroy()
+    {
+        this.interstitial.Destroy();
+    }
     private void Awake()
     {
         // Only Level1 starts without ammo; every other scene sets gotAmmo to true.
@@ -584,7 +588,7 @@ public class GamePlay : MonoBehaviour
                 {
                     // Records the highest cleared level, which the next-level button then opens.
                     // Only Level1 and Level2 offer a next level.
-                    PlayerPrefs.SetInt("LevelStatus", 1);
+                    if (PlayerPrefs.GetInt("LevelStatus") < 1) PlayerPrefs.SetInt("LevelStatus", 1);
                     PlayerPrefs.Save();
                     if (GUI.Button(new Rect(Screen.width * (movePause), Screen.height * 0.3f, Screen.width * 0.3f, Screen.width * 0.3f), "", guiSkin.customStyles[10]))
                     {

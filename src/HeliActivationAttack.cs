@@ -64,8 +64,6 @@ public class HeliActivationAttack : MonoBehaviour {
         if (distance1 < attackDistance) //start attacking the player
         {
 
-            // This is not normalized, so the bullet force below grows with distance: at 20 units
-            // with bulletSpeed 16000 the force is 320000.
             Vector3 rayDirection = target.transform.position - gunEnd.transform.position;   // calculate the direction between target and the bullet end
            
             if(Physics.Raycast(gunEnd.transform.position,rayDirection, out hit, 500))  //apply a ray from the end of the bullet towards the player
@@ -80,7 +78,7 @@ public class HeliActivationAttack : MonoBehaviour {
 
             // Fires only once counter has reached 30. counter is reset here and incremented at the
             // end of the frame, so shots come every 30 frames while the player stays in line.
-            if (hit.transform.tag == "Player" && counter>=30) //if the player is in front of the muzzle
+            if (hit.transform != null && hit.transform.tag == "Player" && counter>=30) //if the player is in front of the muzzle
             {
                 // If counter climbed past 39 while the player was out of line, this sighting only
                 // resets counter and no shot is fired.
@@ -88,7 +86,7 @@ public class HeliActivationAttack : MonoBehaviour {
                 {
                     //instantiate a bullet with force equal to mass*acceleration*bullet speed
                     clone = Instantiate(bullet, MuzzlePos.position, MuzzlePos.rotation) as Rigidbody;
-                    clone.AddForce(rayDirection * bulletSpeed);
+                    clone.AddForce(rayDirection.normalized * bulletSpeed);
 
                     //instantiate a muzzel texture
                     GameObject c = Instantiate(Muzzle, MuzzlePos.transform.position, MuzzlePos.transform.rotation) as GameObject;

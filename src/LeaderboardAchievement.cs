@@ -67,27 +67,27 @@ public class LeaderboardAchievement : MonoBehaviour {
 				if(PlayerPrefs.GetInt("Kills")>=1 && PlayerPrefs.GetString("Kills1")==string.Empty)
 				{
 					// 100 reports the achievement as fully complete.
+					// Marked done only once the report succeeds, so a failed one is sent again on the
+					// next tick.
 					Social.ReportProgress(Kill1AID, 100, (bool success) => {
+						if (success) PlayerPrefs.SetString("Kills1", "done");
 					});
-					// Marked done right after the request, whatever the callback later reports, so
-					// each achievement is sent at most once per install.
-					PlayerPrefs.SetString("Kills1", "done");
 				}
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 5 && PlayerPrefs.GetString("Kills5") == string.Empty)
                 {
                     Social.ReportProgress(Kill5AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills5", "done");
                     });
-                    PlayerPrefs.SetString("Kills5", "done");
                 }
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 10 && PlayerPrefs.GetString("Kills10") == string.Empty)
                 {
                     Social.ReportProgress(Kill10AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills10", "done");
                     });
-                    PlayerPrefs.SetString("Kills10", "done");
                 }
 
 
@@ -95,8 +95,8 @@ public class LeaderboardAchievement : MonoBehaviour {
                 if (PlayerPrefs.GetInt("Kills") >= 20 && PlayerPrefs.GetString("Kills20") == string.Empty)
                 {
                     Social.ReportProgress(Kill20AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills20", "done");
                     });
-                    PlayerPrefs.SetString("Kills20", "done");
                 }
 
 
@@ -104,32 +104,32 @@ public class LeaderboardAchievement : MonoBehaviour {
                 if (PlayerPrefs.GetInt("Kills") >= 50 && PlayerPrefs.GetString("Kills50") == string.Empty)
                 {
                     Social.ReportProgress(Kill50AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills50", "done");
                     });
-                    PlayerPrefs.SetString("Kills50", "done");
                 }
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 100 && PlayerPrefs.GetString("Kills100") == string.Empty)
                 {
                     Social.ReportProgress(Kill100AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills100", "done");
                     });
-                    PlayerPrefs.SetString("Kills100", "done");
                 }
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 200 && PlayerPrefs.GetString("Kills200") == string.Empty)
                 {
                     Social.ReportProgress(Kill200AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills200", "done");
                     });
-                    PlayerPrefs.SetString("Kills200", "done");
                 }
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 500 && PlayerPrefs.GetString("Kills500") == string.Empty)
                 {
                     Social.ReportProgress(Kill500AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills500", "done");
                     });
-                    PlayerPrefs.SetString("Kills500", "done");
                 }
 
 
@@ -137,29 +137,29 @@ public class LeaderboardAchievement : MonoBehaviour {
                 if (PlayerPrefs.GetInt("Kills") >= 1000 && PlayerPrefs.GetString("Kills1000") == string.Empty)
                 {
                     Social.ReportProgress(Kill1000AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills1000", "done");
                     });
-                    PlayerPrefs.SetString("Kills1000", "done");
                 }
                 if (PlayerPrefs.GetInt("Kills") >= 2000 && PlayerPrefs.GetString("Kills2000") == string.Empty)
                 {
                     Social.ReportProgress(Kill2000AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills2000", "done");
                     });
-                    PlayerPrefs.SetString("Kills2000", "done");
                 }
 
                 if (PlayerPrefs.GetInt("Kills") >= 5000 && PlayerPrefs.GetString("Kills5000") == string.Empty)
                 {
                     Social.ReportProgress(Kill5000AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills5000", "done");
                     });
-                    PlayerPrefs.SetString("Kills5000", "done");
                 }
 
 
                 if (PlayerPrefs.GetInt("Kills") >= 10000 && PlayerPrefs.GetString("Kills10000") == string.Empty)
                 {
                     Social.ReportProgress(Kill10000AID, 100, (bool success) => {
+                        if (success) PlayerPrefs.SetString("Kills10000", "done");
                     });
-                    PlayerPrefs.SetString("Kills10000", "done");
                 }
 	}
 		

@@ -53,13 +53,18 @@ public class MenuManager : MonoBehaviour
         string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
 
        // The banner sits at the bottom of the screen and is kept in bannerad for as long as this
-       // menu exists.
+       // menu exists; OnDestroy removes it.
        bannerad = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerad.LoadAd(request);
 
+    }
+
+    void OnDestroy()
+    {
+        bannerad.Destroy();
     }
 
     private void Awake()
@@ -175,10 +180,13 @@ public class MenuManager : MonoBehaviour
             {
                 Social.localUser.Authenticate((bool success) =>
                 {
+                    if (success) Social.ShowAchievementsUI();
                 });
             }
-
-            Social.ShowAchievementsUI();
+            else
+            {
+                Social.ShowAchievementsUI();
+            }
 
         }
 
@@ -190,10 +198,13 @@ public class MenuManager : MonoBehaviour
             {
                 Social.localUser.Authenticate((bool success) =>
                 {
+                    if (success) Social.ShowLeaderboardUI();
                 });
             }
-
-            Social.ShowLeaderboardUI();
+            else
+            {
+                Social.ShowLeaderboardUI();
+            }
 
 
         }
@@ -362,7 +373,7 @@ public class MenuManager : MonoBehaviour
 
                 if (GUI.Button(new Rect(Screen.width * 0.75f, Screen.height * moveit, Screen.width * 0.25f, Screen.width * 0.25f), "", guiSkin.customStyles[7]))
                 {
-                    Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=" + bundleID);
+                    Application.OpenURL("http://www.facebook.com/sharer.php?u=" + System.Uri.EscapeDataString("https://play.google.com/store/apps/details?id=" + bundleID));
                     GoogleAnalyticsV3.instance.LogEvent("Dinosaur Game", "Menu", "Share", 1);
                 }
             }

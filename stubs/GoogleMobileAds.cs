@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api, GoogleMobileAds.Common): no ad
-// service is reached; an interstitial is loaded by LoadAd and used up by Show, a banner is printed.
+// service is reached; an interstitial is loaded by LoadAd and used up by Show or Destroy, a banner
+// is printed when shown and when destroyed.
 namespace GoogleMobileAds.Api
 {
     public class AdRequest
@@ -38,6 +39,12 @@ namespace GoogleMobileAds.Api
             UnityEngine.Engine.Print("Ads: interstitial " + adUnitId + " shown");
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            UnityEngine.Engine.Print("Ads: interstitial " + adUnitId + " destroyed");
+            loaded = false;
+        }
     }
 
     public enum AdSize
@@ -66,6 +73,11 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             UnityEngine.Engine.Print("Ads: banner " + adUnitId + " (" + size + ") shown at " + position);
+        }
+
+        public void Destroy()
+        {
+            UnityEngine.Engine.Print("Ads: banner " + adUnitId + " destroyed");
         }
     }
 }

@@ -86,6 +86,14 @@ public class LevelTests
 
         play.Click("style 10");
         Assert.Equal("Level2", Application.loadedLevelName);
+
+        // Clearing Level1 again keeps a higher cleared level.
+        using Play again = new Play("int LevelStatus 2");
+        again.StartLevel(1);
+        again.Rocket();
+        again.Run("frames 10900");
+        Assert.NotNull(again.Find("LEVEL CLEARED"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LevelStatus"));
     }
 
     [Fact]

@@ -13,6 +13,8 @@ public class MenuTests
         play.StartLevel(1);
         Assert.Equal("Level1", Application.loadedLevelName);
         Assert.NotNull(play.Find("Birds: 0/0"));
+        // The menu's banner goes with the menu.
+        Assert.Contains("Ads: banner ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX destroyed", play.Out.ToString());
     }
 
     [Fact]
@@ -104,7 +106,7 @@ public class MenuTests
         play.Click("style 4");
         play.Click("style 7");
         Assert.Contains("Open URL: https://example.com/more-apps", play.Out.ToString());
-        Assert.Contains("Open URL: http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.hunting", play.Out.ToString());
+        Assert.Contains("Open URL: http://www.facebook.com/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.example.hunting" + Environment.NewLine, play.Out.ToString());
     }
 
     [Fact]

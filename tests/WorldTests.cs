@@ -16,6 +16,8 @@ public class WorldTests
         for (int i = 0; i < 1200 && game.playerHealth == 1000; i++) play.Run("frames 1");
         Assert.Equal(995, game.playerHealth);
         Assert.True(Vector3.Distance(Engine.Find("Apache").transform.position, new Vector3()) < 60);
+        // The bullet leaves at bulletSpeed * fixedDeltaTime whatever the distance.
+        Assert.Equal(320, Engine.Find("Bullet(Clone)").rigidbody.velocity.magnitude, 1);
         Assert.NotNull(play.Find("blood"));
         play.Run("frames 29");
         Assert.Equal(995, game.playerHealth);
@@ -26,6 +28,14 @@ public class WorldTests
         play.Run("frames 6000");
         Assert.NotNull(play.Find("GAME OVER"));
         Assert.Single(Regex.Matches(play.Out.ToString(), "Ads: interstitial .* shown"));
+
+        // Once the player it aims at is switched out, its ray hits nothing: it holds fire and goes on.
+        using Play switched = new Play();
+        switched.StartLevel(1);
+        switched.Click("style 9");
+        switched.Run("frames 1200");
+        Assert.Equal(1000, switched.Get<GamePlay>("GameManager").playerHealth);
+        Assert.DoesNotContain("Exception", switched.Out.ToString());
     }
 
     [Fact]

@@ -61,11 +61,11 @@ namespace UnityEngine
             return objects.FirstOrDefault(o => o.name == name);
         }
 
-        /// <summary> Removes the scene's objects, builds the scene of that index and wakes it.
+        /// <summary> Removes the scene's objects (OnDestroy to each), builds the scene of that index and wakes it.
         /// </summary>
         public static void Load(int index)
         {
-            objects.ForEach(o => o.destroyed = true);
+            objects.ToList().ForEach(o => o.Remove());
             objects.Clear();
             timers.Clear();
             Physics.touching.Clear();

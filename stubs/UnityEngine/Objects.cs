@@ -52,7 +52,7 @@ namespace UnityEngine
             {
                 if (obj is GameObject gameObject)
                 {
-                    gameObject.destroyed = true;
+                    gameObject.Remove();
                     Engine.objects.Remove(gameObject);
                 }
                 else
@@ -103,6 +103,14 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag)
         {
             return Engine.objects.FirstOrDefault(o => o.activeSelf && o.tag == tag);
+        }
+
+        /// <summary> Sends OnDestroy to the behaviours that woke, then marks the object destroyed.
+        /// </summary>
+        internal void Remove()
+        {
+            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().Where(b => b.awoken).ToArray()) behaviour.Send("OnDestroy");
+            destroyed = true;
         }
 
         /// <summary> Sends a message to every behaviour of the object, enabled or not, as the engine
