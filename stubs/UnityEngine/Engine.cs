@@ -61,7 +61,8 @@ namespace UnityEngine
             return objects.FirstOrDefault(o => o.name == name);
         }
 
-        /// <summary> Removes the scene's objects (OnDestroy to each), builds the scene of that index and wakes it.
+        /// <summary> Removes the scene's objects (OnDestroy to each), builds the scene of that index
+        /// and wakes it.
         /// </summary>
         public static void Load(int index)
         {
