@@ -91,7 +91,7 @@ public class PickGuns : MonoBehaviour {
 
 
                 // Saved so the player ends up holding the same gun as before the refill.
-                int kk = GunHanddle.GunIndex;       // save the current index to the varaible kk
+                int startGunIndex = GunHanddle.GunIndex;       // save the current index to the varaible startGunIndex
 
 
                 // Each gun must be switched in before the lookup, because only the active Gun is
@@ -115,7 +115,7 @@ public class PickGuns : MonoBehaviour {
                 gun = FindObjectOfType(typeof(Gun)) as Gun;
                 gun.AmmoPack += 12;                 // ammo pack increased by 12
 
-                gunhanddle.SwitchGun(kk);           // we started from kk index,so we return back to it
+                gunhanddle.SwitchGun(startGunIndex);           // we started from startGunIndex index,so we return back to it
 
                 // Looked up again so the field points at the restored gun.
                 gun = FindObjectOfType(typeof(Gun)) as Gun;
